@@ -10,9 +10,9 @@ public class HitBodyDina : AS_BulletHiter {
     {
             if (count == 2)
             {
-        if (RootObject.GetComponent<Status2>()) {
+        if (RootObject.GetComponent<Status>()) {
                     // Integer Random.Range excludes the max: push 50-149, last argument 0 or 1.
-                    RootObject.GetComponent<Status2>().ApplyDamage(100, bullet.transform.forward * Random.Range(50,150), Random.Range(0,2));
+                    RootObject.GetComponent<Status>().ApplyDamage(100, bullet.transform.forward * Random.Range(50,150), Random.Range(0,2));
                 }
 
                 AddAudio(hit.point);
