@@ -19,7 +19,7 @@ public class HitBodyDina : AS_BulletHiter {
                 base.OnHit(hit, bullet);
                 count = 0;
             }
-                // Also runs after the reset, leaving count at 1, so hits 3, 5, 7... deal damage.
+            else
                 count++;
         
     }

@@ -21,7 +21,7 @@ public class Status : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		actioncam = (AS_ActionCamera)FindObjectOfType (typeof(AS_ActionCamera));
 	}
 
 	public void ApplyDamage (int damage, Vector3 velosity)
