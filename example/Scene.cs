@@ -13,6 +13,7 @@ public class Scene {
 	public List<Status> dinos = new List<Status> ();
 
 	public Scene (string scriptName) {
+		// A fresh level: the scene then holds only what is built here.
 		Application.LoadLevel (1);
 		player = new GameObject ("player");
 		zombieCollection = new GameObject ("zombieCollection");
